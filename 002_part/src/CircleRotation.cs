@@ -1,0 +1,60 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CircleRotation : MonoBehaviour {
+	public GameObject triggerFallBall;
+	public Animation arrows;
+	public float rotationalSpeed;
+	public float time = 2;
+	public GameObject score;
+	public int boost = 500;
+	private bool empty = true;
+
+	//rotati basket
+	public virtual void Update () {
+
+		bool infinity = true;
+		// Rotation waits until this countdown reaches zero, then the wheel turns every frame.
+		time -= 1 * Time.deltaTime;
+		if (time <= 0) {
+			transform.gameObject.transform.Rotate (0, 0,rotationalSpeed);
+		}
+		// Every 500 points the wheel speeds up by 0.05 and the threshold moves up by 500, e.g.
+		// 500, 1000, 1500.
+		if (Scores.score >= boost) {
+			rotationalSpeed += 0.05f;
+			arrows.Play();
+			boost += 500;
+		}
+		if ((triggerFallBall.GetComponent(typeof(FallBall)) as FallBall)
+            .numberOfBalls1 == 9 && rotationalSpeed > 0){
+
+			// The sound plays only once per wheel, since the flag is never set back to true.
+			if(empty == infinity)
+			{
+				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
+					triggerFallBall.GetComponent<AudioSource> ().Play ();
+				}
+				empty = false;
+			}
+
+			// Once nine balls have landed the wheel slows by 0.01 per frame until its speed is no
+			// longer positive.
+			rotationalSpeed -= 0.01f;
+		}
+		if ((triggerFallBall.GetComponent(typeof(FallBall)) as FallBall)
+            .numberOfBalls2 == 9 && rotationalSpeed > 0){
+			if(empty == infinity)
+			{
+				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
+					triggerFallBall.GetComponent<AudioSource> ().Play ();
+				}
+				empty = false;
+			}
+			rotationalSpeed -= 0.01f;
+		}
+	}
+	public virtual void Main () {
+		
+	}
+}

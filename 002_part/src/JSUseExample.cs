@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class JSUseExample : MonoBehaviour {
+	public virtual void OnGUI () {
+		// Sends the request to every script on this object; nothing is sent if no receiver is on
+		// it.
+		if(GUI.Button(new Rect(10,70,200,70),"Connect")){
+			this.gameObject.SendMessage("ConnectToPlaySertivce");
+		}
+	}
+	public virtual void PlayerConnectd () {
+		Debug.Log("Player Connected Event received");
+	}
+	public virtual void PlayerDisconected () {
+		Debug.Log("Player Disconected Event received");
+	}
+	public virtual void Main () {
+		
+	}
+}

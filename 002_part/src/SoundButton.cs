@@ -1,0 +1,58 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SoundButton : MonoBehaviour {
+	public GameObject whiteCircle;
+	public int numberOfTouch;
+	/// <summary>
+	/// A cooldown that ignores presses until it falls to zero or below after the last toggle.
+	/// </summary>
+	private float a;
+
+	public SoundButton () {
+		a = 1;
+	}
+
+	public virtual void Start () {
+		if (PlayerPrefs.GetInt("SoundBoolean") == 0){
+			numberOfTouch = 0;
+			(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = false;
+		}
+		if (PlayerPrefs.GetInt("SoundBoolean") == 1){
+			numberOfTouch = 1;
+			(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = true;
+		}
+	}
+	public virtual void OnMouseDown () {
+		// Start and each toggle set a to 1, and it drops by 0.1 per frame, so presses count only
+		// after about ten frames.
+		if (a <= 0) {
+			if (numberOfTouch == 0) {
+				a = 1;	
+				numberOfTouch = 1;
+				(gameObject.GetComponent<AudioSource> ()).Play ();
+				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = true;
+				PlayerPrefs.SetInt ("SoundBoolean", 1);
+				PlayerPrefs.Save();
+			}
+			else if (numberOfTouch == 1) {
+				a = 1;
+				numberOfTouch = 0;
+				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = false;
+				PlayerPrefs.SetInt ("SoundBoolean", 0);
+				PlayerPrefs.Save();
+			}
+		}
+	}
+	/// <summary>
+	/// This cooldown is frame-based, so its real length depends on the frame rate.
+	/// </summary>
+	public virtual void Update () {
+		if (a >= 0) {
+			a -= 0.1f;
+		}
+	}
+	public virtual void Main () {
+		
+	}	
+}
