@@ -43,6 +43,10 @@ public class PlayButton : MonoBehaviour {
 			shareUrlf = "https://www.facebook.com/dialog/feed?_path=feed&app_id=YOUR_FACEBOOK_APP_ID&link="+Link+ "&picture="+ImageLink+"&name=" + Name + "&caption=" + Caption + "&description=" + Description+"&redirect_uri=https%3A%2F%2Fwww.facebook.com";
 			// The result of Replace is discarded, so shareUrlf stays unchanged.
 			shareUrlf.Replace(" ", "%20%");
+			Application.OpenURL(shareUrlf);
+		}
+		if (transform.name == "Twitter") {
+			Application.OpenURL(shareUrl);
 		}
 		if (transform.name == "Menu") {
 			Application.LoadLevel ("Menu");
