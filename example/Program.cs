@@ -224,7 +224,6 @@ public static class Program {
 		for (int i = 0; i < 2; i++) {
 			o = Make(name);
 			o.AddComponent<T>();
-			o.AddComponent<Collider2D>();
 			o.transform.position = position;
 		}
 		Engine.objects.Remove(o);
