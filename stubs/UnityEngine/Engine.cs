@@ -108,8 +108,8 @@ namespace UnityEngine {
 		/// printed and the frame goes on.
 		/// </summary>
 		internal static void Send (Component c, string message, object value) {
-			MethodInfo m = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || !(c is MonoBehaviour)) {
+			MethodInfo m = c is MonoBehaviour ? c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
+			if (m == null) {
 				return;
 			}
 			try {
