@@ -12,12 +12,10 @@ public class CircleRotation : MonoBehaviour {
 
 	//rotati basket
 	public virtual void Update () {
-
-		bool infinity = true;
 		// Rotation waits until this countdown reaches zero, then the wheel turns every frame.
-		time -= 1 * Time.deltaTime;
+		time -= Time.deltaTime;
 		if (time <= 0) {
-			transform.gameObject.transform.Rotate (0, 0,rotationalSpeed);
+			transform.Rotate (0, 0,rotationalSpeed);
 		}
 		// Every 500 points the wheel speeds up by 0.05 and the threshold moves up by 500, e.g.
 		// 500, 1000, 1500.
@@ -30,7 +28,7 @@ public class CircleRotation : MonoBehaviour {
             .numberOfBalls1 == 9 && rotationalSpeed > 0){
 
 			// The sound plays only once per wheel, since the flag is never set back to true.
-			if(empty == infinity)
+			if(empty)
 			{
 				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
 					triggerFallBall.GetComponent<AudioSource> ().Play ();
@@ -44,7 +42,7 @@ public class CircleRotation : MonoBehaviour {
 		}
 		if ((triggerFallBall.GetComponent(typeof(FallBall)) as FallBall)
             .numberOfBalls2 == 9 && rotationalSpeed > 0){
-			if(empty == infinity)
+			if(empty)
 			{
 				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
 					triggerFallBall.GetComponent<AudioSource> ().Play ();

@@ -15,10 +15,10 @@ public class FallBall : MonoBehaviour {
 	/// </summary>
 	public virtual void OnTriggerEnter2D (Collider2D collider) {
 		if (collider.gameObject.name == "Ball1") {
-			numberOfBalls1 = numberOfBalls1 + 1;
+			numberOfBalls1++;
 		}
 		if (collider.gameObject.name == "Ball2") {
-			numberOfBalls2 = numberOfBalls2 + 1;
+			numberOfBalls2++;
 		}
 	}
 

@@ -7,7 +7,7 @@ public class NoADSButton : MonoBehaviour {
 	public virtual void OnMouseDown () {
 		// A stored 0 means sound is on.
 		if (PlayerPrefs.GetInt ("SoundBoolean") == 0) {
-			(gameObject.GetComponent<AudioSource> ()).Play ();
+			gameObject.GetComponent<AudioSource> ().Play ();
 		}
 		
 		whiteCircle.SetActive (true);

@@ -25,7 +25,7 @@ public class PlayButton : MonoBehaviour {
 
 	public virtual void OnMouseDown () {		
 		if (PlayerPrefs.GetInt ("SoundBoolean") == 0) {
-			(gameObject.GetComponent<AudioSource> ()).Play ();
+			gameObject.GetComponent<AudioSource> ().Play ();
 		}
 		
 		whiteCircle.SetActive (true);
@@ -59,9 +59,8 @@ public class PlayButton : MonoBehaviour {
 		}
 	}
 	public virtual void Update () {
-		bool infinity = true;
 		// The game starts only after a press shows the circle and the fog becomes fully opaque.
-		if (whiteCircle.activeSelf == infinity) {
+		if (whiteCircle.activeSelf) {
 			if (landscapeFog.GetComponent<SpriteRenderer>().color.a >= 1) {
 				Application.LoadLevel ("GameScene");
 			}

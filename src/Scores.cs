@@ -58,7 +58,6 @@ public class Scores : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		bool infinity = true;
 		if (col == 1) {
 			Coin ();
 		}
@@ -74,9 +73,9 @@ public class Scores : MonoBehaviour {
 		}
 		// The score is the sum of both semicircle triggers, recomputed every frame.
 		score = (triggerSemicircle1.GetComponent(typeof(colorchange)) as colorchange).score + (triggerSemicircle2.GetComponent(typeof(colorchange)) as colorchange).score;
-		(gameObject.GetComponent(typeof(GUIText)) as GUIText).text = string.Empty + score;
+		(gameObject.GetComponent(typeof(GUIText)) as GUIText).text = score.ToString ();
 			
-		if (empty == infinity) {
+		if (empty) {
 			// At exactly 1000 the fog closes in to hide the move to two wheels.
 			if (score == 1000) {
 				landscapeFog.GetComponent<Animation>().Play ("LandscapeFogOpen");
@@ -84,9 +83,8 @@ public class Scores : MonoBehaviour {
 			// Only when the fog is fully opaque is the first wheel shifted and the second one
 			// shown, synced to the first's rotation.
 			if ((landscapeFog.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color.a == 1) {
-				float x = -3.5f;
 				Vector3 temp = wheel1.transform.position;
-				temp.x = x;
+				temp.x = -3.5f;
 				wheel1.transform.position = temp;
 				wheel2.SetActive (true);
 				wheel2.transform.rotation = emptyCircle.transform.rotation;
@@ -103,7 +101,7 @@ public class Scores : MonoBehaviour {
 			empty = true;
 		}
 
-		if (empty == infinity) {
+		if (empty) {
 			// At exactly 4000 the extra centre baskets appear; scores rise by 100, so this value
 			// is reached exactly.
 			if (score == 4000) {

@@ -30,7 +30,7 @@ public class SoundButton : MonoBehaviour {
 			if (numberOfTouch == 0) {
 				a = 1;	
 				numberOfTouch = 1;
-				(gameObject.GetComponent<AudioSource> ()).Play ();
+				gameObject.GetComponent<AudioSource> ().Play ();
 				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = true;
 				PlayerPrefs.SetInt ("SoundBoolean", 1);
 				PlayerPrefs.Save();

@@ -10,7 +10,7 @@ public class balance : MonoBehaviour {
 	/// Reads the saved coins every frame, so purchases show at once.
 	/// </summary>
 	public virtual void Update () {
-		(GetComponent(typeof(TextMesh)) as TextMesh).text = string.Empty + PlayerPrefs.GetInt("coins") + " ";
+		(GetComponent(typeof(TextMesh)) as TextMesh).text = PlayerPrefs.GetInt("coins") + " ";
 	}
 	public virtual void Main () {
 		

@@ -23,10 +23,9 @@ public class p : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool c = true; //управляем кругом
 		// The active circle marks that a button was pressed; the scene loads only once the fog's
 		// alpha reaches 1.
-		if (whiteCircle.activeSelf == c) { //меняем цвет спрайта тумана, и как только он ставновится непрозрачным, запускаем сцену
+		if (whiteCircle.activeSelf) { //меняем цвет спрайта тумана, и как только он ставновится непрозрачным, запускаем сцену
 			if (landscapeFog.GetComponent<SpriteRenderer>().color.a >= 1) {
 				Application.LoadLevel ("GameScene");
 			}
