@@ -8,7 +8,7 @@ public class CircleRotation : MonoBehaviour {
 	public float time = 2;
 	public GameObject score;
 	public int boost = 500;
-	private bool empty = true;
+	private bool stopSoundPending = true;
 
 	//rotati basket
 	public virtual void Update () {
@@ -28,12 +28,12 @@ public class CircleRotation : MonoBehaviour {
             .numberOfBalls1 == 9 && rotationalSpeed > 0){
 
 			// The sound plays only once per wheel, since the flag is never set back to true.
-			if(empty)
+			if(stopSoundPending)
 			{
 				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
 					triggerFallBall.GetComponent<AudioSource> ().Play ();
 				}
-				empty = false;
+				stopSoundPending = false;
 			}
 
 			// Once nine balls have landed the wheel slows by 0.01 per frame until its speed is no
@@ -42,12 +42,12 @@ public class CircleRotation : MonoBehaviour {
 		}
 		if ((triggerFallBall.GetComponent(typeof(FallBall)) as FallBall)
             .numberOfBalls2 == 9 && rotationalSpeed > 0){
-			if(empty)
+			if(stopSoundPending)
 			{
 				if (PlayerPrefs.GetInt("SoundBoolean") == 0){
 					triggerFallBall.GetComponent<AudioSource> ().Play ();
 				}
-				empty = false;
+				stopSoundPending = false;
 			}
 			rotationalSpeed -= 0.01f;
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class Scores : MonoBehaviour {
-	bool empty;
+	bool milestoneArmed;
 	public int bestScore = 0;
 	public static int score = 0;
 	public Animation basketCenter1;
@@ -75,7 +75,7 @@ public class Scores : MonoBehaviour {
 		score = (triggerSemicircle1.GetComponent(typeof(colorchange)) as colorchange).score + (triggerSemicircle2.GetComponent(typeof(colorchange)) as colorchange).score;
 		(gameObject.GetComponent(typeof(GUIText)) as GUIText).text = score.ToString ();
 			
-		if (empty) {
+		if (milestoneArmed) {
 			// At exactly 1000 the fog closes in to hide the move to two wheels.
 			if (score == 1000) {
 				landscapeFog.GetComponent<Animation>().Play ("LandscapeFogOpen");
@@ -89,19 +89,19 @@ public class Scores : MonoBehaviour {
 				wheel2.SetActive (true);
 				wheel2.transform.rotation = emptyCircle.transform.rotation;
 				landscapeFog.GetComponent<Animation>().Play ("LandscapeFogClosure");
-				empty = false;
+				milestoneArmed = false;
 			}
 		}
 		// These score windows re-arm the flag for the next milestone, because each milestone
 		// clears it.
 		if (score > 0 && score < 200) { 
-			empty = true;
+			milestoneArmed = true;
 		}
 		if ((score > 1000) && (score < 1300)) { 
-			empty = true;
+			milestoneArmed = true;
 		}
 
-		if (empty) {
+		if (milestoneArmed) {
 			// At exactly 4000 the extra centre baskets appear; scores rise by 100, so this value
 			// is reached exactly.
 			if (score == 4000) {
@@ -109,7 +109,7 @@ public class Scores : MonoBehaviour {
 				basketCenter2.SetActive (true);
 				basketCenter3.Play ();
 				basketCenter4.SetActive (true);
-				empty = false;
+				milestoneArmed = false;
 			}
 		}
 	}

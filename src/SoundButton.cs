@@ -7,11 +7,7 @@ public class SoundButton : MonoBehaviour {
 	/// <summary>
 	/// A cooldown that ignores presses until it falls to zero or below after the last toggle.
 	/// </summary>
-	private float a;
-
-	public SoundButton () {
-		a = 1;
-	}
+	private float cooldown = 1;
 
 	public virtual void Start () {
 		if (PlayerPrefs.GetInt("SoundBoolean") == 0){
@@ -24,11 +20,11 @@ public class SoundButton : MonoBehaviour {
 		}
 	}
 	public virtual void OnMouseDown () {
-		// Start and each toggle set a to 1, and it drops by 0.1 per frame, so presses count only
-		// after about ten frames.
-		if (a <= 0) {
+		// It starts at 1, each toggle sets it back to 1, and it drops by 0.1 per frame, so presses
+		// count only after about ten frames.
+		if (cooldown <= 0) {
 			if (numberOfTouch == 0) {
-				a = 1;	
+				cooldown = 1;	
 				numberOfTouch = 1;
 				gameObject.GetComponent<AudioSource> ().Play ();
 				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = true;
@@ -36,7 +32,7 @@ public class SoundButton : MonoBehaviour {
 				PlayerPrefs.Save();
 			}
 			else if (numberOfTouch == 1) {
-				a = 1;
+				cooldown = 1;
 				numberOfTouch = 0;
 				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = false;
 				PlayerPrefs.SetInt ("SoundBoolean", 0);
@@ -48,8 +44,8 @@ public class SoundButton : MonoBehaviour {
 	/// This cooldown is frame-based, so its real length depends on the frame rate.
 	/// </summary>
 	public virtual void Update () {
-		if (a >= 0) {
-			a -= 0.1f;
+		if (cooldown >= 0) {
+			cooldown -= 0.1f;
 		}
 	}
 	public virtual void Main () {

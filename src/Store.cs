@@ -57,12 +57,12 @@ public class Store : MonoBehaviour
             // nothing.
             PlayerPrefs.SetInt("use", int.Parse(transform.name));
             transform.FindChild("Button").gameObject.GetComponent<TextMesh>().text = "Using";
-            foreach (GameObject D in birds)
+            foreach (GameObject button in birds)
             {
                 // Only other owned items go back to "Use"; unowned buttons keep their label.
-                if ((PlayerPrefs.GetInt("BUY" + D.transform.parent.name) == 1 && D.transform.parent.name != transform.name))
+                if ((PlayerPrefs.GetInt("BUY" + button.transform.parent.name) == 1 && button.transform.parent.name != transform.name))
                 {
-					D.GetComponent<TextMesh>().text = "Use";
+					button.GetComponent<TextMesh>().text = "Use";
                 }
             }
 
