@@ -43,18 +43,18 @@ public class Scores : MonoBehaviour {
 		print ("call");
 	}
 	public virtual void CoinIns () {
-		Instantiate (coinss, new Vector3(0.0f, 1.47f, 0.0f), Quaternion.Euler (new Vector3(0.0f, 0.0f, 0.0f)));
+		Instantiate (coinss, new Vector3(0.0f, 1.47f, 0.0f), Quaternion.identity);
 	}
 	public virtual void CoinIns2 () {
 		// Above 1000 points the first wheel moves left, so this coin spawns under it.
 		if (score <= 1000) {
-			Instantiate (coinss2, new Vector3(0.0f, -1.45f, 0.0f), Quaternion.Euler (new Vector3(0.0f, 0.0f, 0.0f)));
+			Instantiate (coinss2, new Vector3(0.0f, -1.45f, 0.0f), Quaternion.identity);
 		} else {
-			Instantiate (coinss2, new Vector3(-3.64f, -1.45f, 0.0f), Quaternion.Euler (new Vector3(0.0f, 0.0f, 0.0f)));
+			Instantiate (coinss2, new Vector3(-3.64f, -1.45f, 0.0f), Quaternion.identity);
 		}
 	}
 	public virtual void CoinIns3 () {
-		Instantiate (coinss3, new Vector3(3.5f, -1.45f, 0.0f), Quaternion.Euler (new Vector3(0.0f, 0.0f, 0.0f)));
+		Instantiate (coinss3, new Vector3(3.5f, -1.45f, 0.0f), Quaternion.identity);
 	}
 
 	public virtual void Update () {

@@ -40,9 +40,7 @@ namespace UnityEngine {
 	public struct Quaternion {
 		public Vector3 eulerAngles;
 
-		public static Quaternion Euler (Vector3 euler) {
-			return new Quaternion { eulerAngles = euler };
-		}
+		public static Quaternion identity { get { return new Quaternion(); } }
 
 		public override string ToString () {
 			return eulerAngles.ToString();
