@@ -26,7 +26,4 @@ public class BallsController : MonoBehaviour {
 			(gameObject.GetComponent(typeof(Rigidbody2D)) as Rigidbody2D).AddForce (new Vector2 (-5,0));
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

@@ -30,7 +30,4 @@ public class BasketColor : MonoBehaviour {
 			(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = new Color (0.52f,0.76f,0.63f);
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

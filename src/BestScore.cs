@@ -12,7 +12,4 @@ public class BestScore : MonoBehaviour {
 	public virtual void Update () {
 		(gameObject.GetComponent(typeof(TextMesh)) as TextMesh).text = "Best: " + bestScore;
 	}
-	public virtual void Main () {
-		
-	}
 }

@@ -52,7 +52,4 @@ public class CircleRotation : MonoBehaviour {
 			rotationalSpeed -= 0.01f;
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

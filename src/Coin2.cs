@@ -26,7 +26,4 @@ public class Coin2 : MonoBehaviour {
 			Destroy (this.gameObject);
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

@@ -26,7 +26,4 @@ public class Coin3 : MonoBehaviour {
 			Destroy (this.gameObject);
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

@@ -3,14 +3,11 @@ using UnityEngine;
 [System.Serializable]
 public class ColorMatching : MonoBehaviour {
 	public GameObject emptyCircle;
-	//color basket
-	public virtual void Update () {
-		(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = (emptyCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
-	}
 	/// <summary>
 	/// Copies the colour every frame, so the basket always matches the target circle.
 	/// </summary>
-	public virtual void Main () {
-		
+	//color basket
+	public virtual void Update () {
+		(gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = (emptyCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
 	}
 }

@@ -44,7 +44,4 @@ public class FallBall : MonoBehaviour {
 			}
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

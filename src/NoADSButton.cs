@@ -17,8 +17,4 @@ public class NoADSButton : MonoBehaviour {
 		// The highlight shows only while the button is held.
 		whiteCircle.SetActive (false);
 	}
-	 
-	public virtual void Main () {
-		
-	}	
 }

@@ -66,9 +66,4 @@ public class PlayButton : MonoBehaviour {
 			}
 		}
 	}
-		
-
-	public virtual void Main () {
-		
-	}	
 }

@@ -48,7 +48,4 @@ public class SoundButton : MonoBehaviour {
 			cooldown -= 0.1f;
 		}
 	}
-	public virtual void Main () {
-		
-	}	
 }

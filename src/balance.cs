@@ -12,7 +12,4 @@ public class balance : MonoBehaviour {
 	public virtual void Update () {
 		(GetComponent(typeof(TextMesh)) as TextMesh).text = PlayerPrefs.GetInt("coins") + " ";
 	}
-	public virtual void Main () {
-		
-	}
 }

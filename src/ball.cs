@@ -59,7 +59,4 @@ public class ball : MonoBehaviour {
 			(GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = Ball[15];
 		}
 	}
-	public virtual void Main () {
-		
-	}	
 }

@@ -11,7 +11,4 @@ public class camera : MonoBehaviour {
 			Application.Quit ();
 		}
 	}
-	public virtual void Main () {
-		
-	}	
 }

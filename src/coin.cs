@@ -27,7 +27,4 @@ public class coin : MonoBehaviour {
 			Destroy (this.gameObject);
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }

@@ -47,7 +47,4 @@ public class colorchange : MonoBehaviour {
 			(emptyCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = new Color (0.52f,0.76f,0.63f);
 		}
 	}
-	public virtual void Main () {
-		
-	}
 }
