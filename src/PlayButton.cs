@@ -18,7 +18,7 @@ public class PlayButton : MonoBehaviour {
 	/// Built on wake so the tweet carries the score from the last game.
 	/// </summary>
 	public virtual void Awake () {
-		shareUrl = "https://twitter.com/intent/tweet?text=" + "Hey i have scored " + Scores.score + " in Basket Balls! . Click here to play it." + "&url=" + Link;
+		shareUrl = "https://twitter.com/intent/tweet?text=Hey i have scored " + Scores.score + " in Basket Balls! . Click here to play it.&url=" + Link;
 	}
 	public string AppId = "YOUR_FACEBOOK_APP_ID";
 	public string shareUrlf = "https://www.facebook.com/dialog/feed?_path=feed&app_id=YOUR_FACEBOOK_APP_ID&link="+Link+ "&picture="+ImageLink+"&name=" + Name + "&caption=" + Caption + "&description=" + Description+"&redirect_uri=https%3A%2F%2Fwww.facebook.com";
