@@ -26,7 +26,6 @@ public class SoundButton : MonoBehaviour {
 			if (numberOfTouch == 0) {
 				cooldown = 1;	
 				numberOfTouch = 1;
-				gameObject.GetComponent<AudioSource> ().Play ();
 				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = true;
 				PlayerPrefs.SetInt ("SoundBoolean", 1);
 				PlayerPrefs.Save();
@@ -34,6 +33,7 @@ public class SoundButton : MonoBehaviour {
 			else if (numberOfTouch == 1) {
 				cooldown = 1;
 				numberOfTouch = 0;
+				gameObject.GetComponent<AudioSource> ().Play ();
 				(whiteCircle.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).enabled = false;
 				PlayerPrefs.SetInt ("SoundBoolean", 0);
 				PlayerPrefs.Save();

@@ -63,12 +63,13 @@ public class GameTests {
 	[Fact]
 	public void SoundTurnsOffAndOnOnlyAfterItsCooldownAndTheButtonsAreSilentWhileOff () {
 		SpriteRenderer circle = GameObject.Find("SoundButton").transform.FindChild("WhiteCircle").GetComponent<SpriteRenderer>();
-		Assert.Equal("", Run("click SoundButton"));
-		Assert.Contains("Play SoundButton", Run("frames 10", "click SoundButton"));
+		Run("click SoundButton");
+		Assert.False(circle.enabled);
+		Assert.DoesNotContain("Play SoundButton", Run("frames 10", "click SoundButton"));
 		Assert.True(circle.enabled);
 		Assert.Contains("SoundBoolean=1", File.ReadAllText("PlayerPrefs.txt"));
 		Assert.DoesNotContain("Play Rate", Run("click Rate"));
-		Run("frames 10", "click SoundButton");
+		Assert.Contains("Play SoundButton", Run("frames 10", "click SoundButton"));
 		Assert.False(circle.enabled);
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundBoolean"));
 		Assert.Contains("Play Rate", Run("click Rate"));
